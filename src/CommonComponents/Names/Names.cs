@@ -1,0 +1,1 @@
+namespace CalroVex.CommonComponents.Names { }

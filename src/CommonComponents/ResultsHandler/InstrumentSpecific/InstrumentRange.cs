@@ -1,0 +1,7 @@
+namespace CalroVex.CommonComponents.ResultsHandler.InstrumentSpecific
+{
+    public enum InstrumentRange
+    {
+        ORCHESTRATOR
+    }
+}

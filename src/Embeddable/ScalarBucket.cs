@@ -1,0 +1,14 @@
+namespace CalroVex.Embeddable
+{
+    public enum ScalarBucketIdsInstrument
+    {
+        GeometryFactors
+    }
+
+    public class ScalarBucket
+    {
+        public ScalarBucket(ScalarBucketIdsInstrument id)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace CalroVex.Utils
+{
+    public enum INST_ACCESS
+    {
+    }
+
+    public enum UserLevels
+    {
+    }
+}
