@@ -26,5 +26,20 @@ namespace CalroVex.Tests
 
             Assert.IsType<OrcheDefaultGeom>(OrcheGeometryFactory.BuildOrcheGeom(0, Param()));
         }
+
+        [Fact]
+        public void BuildsTensionFixturesInMetres()
+        {
+            SolidSample rect = Assert.IsType<OrcheTensionRect>(OrcheGeometryFactory.BuildOrcheGeom(12, Param(1, 5, 30)));
+            Assert.True(rect.IsRectangular);
+            Assert.Equal(0.001, rect.Thickness, 9);
+            Assert.Equal(0.005, rect.Width, 9);
+            Assert.Equal(0.03, rect.Length, 9);
+
+            SolidSample cylinder = Assert.IsType<OrcheTensionCylindrical>(OrcheGeometryFactory.BuildOrcheGeom(11, Param(3, 7, 20)));
+            Assert.False(cylinder.IsRectangular);
+            Assert.Equal(0.006, cylinder.Diameter, 9);
+            Assert.Equal(0.02, cylinder.Length, 9);
+        }
     }
 }

@@ -310,12 +310,16 @@ namespace CalroVex.CommonComponents.InstrumentOrche
                     return new OrcheConeAndPlate(id, param);
                 case OrcheGeomInd.PARA_PLATE_GEOM:
                     return new OrcheParallelPlate(id, param);
-                // Only these six indices get a dedicated class; any other id, including 0 (which
+                // Only these eight indices get a dedicated class; any other id, including 0 (which
                 // becomes NULL_GEOM), falls through to OrcheDefaultGeom.
                 case OrcheGeomInd.COUETTE_GEOM:
                     return new OrcheCouette(id, param);
                 case OrcheGeomInd.TOR_RECT_GEOM:
                     return new OrcheTorsionRect(id, param);
+                case OrcheGeomInd.TEN_RECT_GEOM:
+                    return new OrcheTensionRect(id, param);
+                case OrcheGeomInd.TEN_CYLN_GEOM:
+                    return new OrcheTensionCylindrical(id, param);
                 // Both extensional variants build the same class and differ only in the id they
                 // carry.
                 case OrcheGeomInd.ARES_EXT_GEOM:
@@ -779,7 +783,7 @@ namespace CalroVex.CommonComponents.InstrumentOrche
         private const string geomName = "AresG2Geometry-SolidSample";
 
         /// <summary>
-        /// Uses the same slot layout as OrcheTorsionRect. BuildOrcheGeom never creates this class.
+        /// Uses the same slot layout as OrcheTorsionRect.
         /// </summary>
         public OrcheTensionRect(int id, float[] param)
         {
@@ -866,9 +870,7 @@ namespace CalroVex.CommonComponents.InstrumentOrche
             IsRectangular = false;
             // A radius of 3 gives a diameter of 0.006.
             Diameter = .002 * param[OrcheGeomInd.GC_ROUNDRAD];
-            // Length comes from slot 1, not GC_ROUNDLEN (2), which is the slot named for
-            // round-sample length.
-            Length = .001 * param[1];
+            Length = .001 * param[OrcheGeomInd.GC_ROUNDLEN];
         }
 
         public override string GetDefaultName(CalroVex.CommonComponents.Variables.IVariablesHandler variablesHandler, CalroVex.CommonComponents.Variables.IVariablePreferences preferences)
