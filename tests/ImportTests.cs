@@ -112,6 +112,15 @@ namespace CalroVex.Tests
         }
 
         [Fact]
+        public void ImportsARunWithNoPoints()
+        {
+            ResultsFile results = Import(RunFile("workflow 1", "codes 11 13"));
+
+            Assert.Equal(0, results[0].Matrix.PointCount);
+            Assert.True(results[0].Matrix.ContainsVariable(VariableConstants.ZoneTimeSeconds));
+        }
+
+        [Fact]
         public void FailuresAreReportedAndLeaveNoCommandActive()
         {
             string runFile = RunFile("workflow 1", "codes 13", "25");

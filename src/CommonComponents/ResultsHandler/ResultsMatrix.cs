@@ -70,9 +70,13 @@ namespace CalroVex.CommonComponents.ResultsHandler
             columns[variableIndex][point] = value;
         }
 
+        /// <summary>
+        /// A point past the column's end, as point 0 of an empty zone, has no value: NaN.
+        /// </summary>
         public double GetDouble(int variableIndex, int point)
         {
-            return columns[variableIndex][point];
+            List<double> column = columns[variableIndex];
+            return point < column.Count ? column[point] : double.NaN;
         }
 
         public bool ContainsVariable(Guid variable)
