@@ -21,6 +21,9 @@ namespace CalroVex.CommonComponents.ResultsHandler
         private readonly object key = new object();
         private readonly List<ResultsZone> zones = new List<ResultsZone>();
 
+        /// <summary>
+        /// Every results file starts with its instrument's default procedure.
+        /// </summary>
         protected ResultsFile()
         {
             CreateDefaultProcedure();
