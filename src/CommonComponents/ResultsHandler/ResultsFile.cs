@@ -116,10 +116,10 @@ namespace CalroVex.CommonComponents.ResultsHandler
                 int variableCount = reader.ReadInt32();
                 int pointCount = reader.ReadInt32();
                 double[] values = new double[pointCount];
+                zone.Matrix.PointCount = pointCount;
                 for (int v = 0; v < variableCount; v++)
                 {
                     zone.Matrix.AddVariable(new Guid(reader.ReadBytes(16)));
-                    zone.Matrix.PointCount = pointCount;
                     for (int i = 0; i < pointCount; i++)
                         values[i] = reader.ReadDouble();
                     zone.Matrix.SetValues(v, 0, pointCount, values, FromExperiment.True);
