@@ -82,7 +82,7 @@ namespace CalroVex.CommonComponents.InstrumentOrche
         public bool ParseOrcheImport(string fileName)
         {
             theLoader.UpdateProgress(20);
-            using (FileStream strm = new FileStream(fileName, FileMode.Open))
+            using (FileStream strm = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 using (BinaryReader rdr = new BinaryReader(strm, Encoding.Unicode))
                 {
