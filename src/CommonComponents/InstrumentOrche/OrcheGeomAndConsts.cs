@@ -276,9 +276,7 @@ namespace CalroVex.CommonComponents.InstrumentOrche
         /// </summary>
         public IGeometry Create(short objectTypeId)
         {
-            IGeometry geom = null;
-            geom = new OrcheParallelPlate();
-            return geom;
+            return new OrcheParallelPlate();
         }
 
 		/// <summary>
@@ -287,8 +285,7 @@ namespace CalroVex.CommonComponents.InstrumentOrche
 		/// </summary>
 		public static RheologyGeometry BuildOrcheGeom()
 		{
-			OrcheParallelPlate geom = new OrcheParallelPlate(OrcheGeomInd.PARA_PLATE_GEOM, null);
-	        return geom;
+			return new OrcheParallelPlate(OrcheGeomInd.PARA_PLATE_GEOM, null);
 		}
 
 		

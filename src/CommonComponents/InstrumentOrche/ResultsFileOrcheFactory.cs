@@ -14,8 +14,7 @@ namespace CalroVex.CommonComponents.InstrumentOrche
         public ResultsFile LoadResultsFile(string filename, IFastSerializationLog log)
         {
             UpdateProgress(0);
-            ResultsFile results = new ResultsFileOrche(filename, this);
-            return results;
+            return new ResultsFileOrche(filename, this);
         }
 
         public event EventHandler<ProgressChangeEventArgs> LoadProgressChanged;
