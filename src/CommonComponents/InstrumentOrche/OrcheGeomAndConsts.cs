@@ -931,8 +931,7 @@ namespace CalroVex.CommonComponents.InstrumentOrche
 	public sealed class OrcheExtensional : ExtensionalFixture
     {
         /// <summary>
-        /// This field is not read; the constructor assigns the drum diameter as the literal 0.0103
-        /// in metres.
+        /// Drum diameter in millimetres; the constructor converts it to metres.
         /// </summary>
         private const double AresExtDrumDia = 10.3;
 		private const string geomName = "AresG2Geometry-ExtensionalFixture";
@@ -944,7 +943,7 @@ namespace CalroVex.CommonComponents.InstrumentOrche
             // millimetres, converted to metres.
             StressConstant = param[OrcheGeomInd.GC_KT];
             StrainConstant = param[OrcheGeomInd.GC_KS];
-            DrumDiameter = .0103;
+            DrumDiameter = AresExtDrumDia * .001;
             Thickness = param[2] * .001;
             Width = param[3] * .001;
         }
