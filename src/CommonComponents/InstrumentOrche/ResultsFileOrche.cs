@@ -44,7 +44,7 @@ namespace CalroVex.CommonComponents.InstrumentOrche
             Sample.Operator = "Orchestrator";
             Sample.Notes = "Results imported from Orchestrator";
 
-            theLoader.UpdateProgress(headerSize);
+            theLoader.UpdateProgress(10);
         }
 
 
@@ -182,7 +182,7 @@ namespace CalroVex.CommonComponents.InstrumentOrche
                     } // end using transaction
                 } // end using binary reader
             } // end using filestream
-            theLoader.UpdateProgress(ResultsFileOrche.paramSize);
+            theLoader.UpdateProgress(100);
             return true;
         }
 
